@@ -75,10 +75,17 @@ public class AdManager
 
     public static void HideAdmobBanner()
     {
+        if (bannerView != null)
+            bannerView.Hide();
     }
 
     public static void DestroyAdmobBanner()
     {
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+            bannerView = null;
+        }
     }
 
     public static void initTapJoy()
@@ -88,11 +95,18 @@ public class AdManager
 
     public static void loadBanner()
     {
+        if (PreferenceManager.AdsRemoved)
+            return;
+        if (bannerView == null)
+            bannerView = new BannerView(AdMob_BannerAd, AdSize.Banner, AdPosition.Bottom);
+        bannerView.LoadAd(new AdRequest.Builder().Build());
     }
     
 
     public static void showAdmob()
     {
+        if (!PreferenceManager.AdsRemoved && bannerView != null)
+            bannerView.Show();
     }
 
     public static void hideAdmob()
@@ -115,6 +129,7 @@ public class AdManager
         }
         try
         {
+            ShowAdmobInterstitial();
         }
         catch
         {

@@ -75,7 +75,7 @@ public class PowerMineScript : MonoBehaviour {
                     MineItemScript tempMine = ObjectPool.Spawn(minePrefab);
                     // Damage rises per row and adds the booster level: row 2 at level 4 gets 18 +
                     // 4 = 22.
-                    tempMine.onSpawn(row: i, col: mine, damage: minesDamage + minePowerLevel, spawnPosition: pos);
+                    tempMine.onSpawn(i, mine, minesDamage + minePowerLevel, pos);
                     plantedMinesList.Add(tempMine);
                 }
                 angle += angleStep;

@@ -17,7 +17,7 @@ public class RateUsScript : MonoBehaviour {
 	/// </summary>
 	public void OnYes()
 	{
-		Application.OpenURL ("market://details?id=com.example.alien.space.shooter");
+		Application.OpenURL ("market://details?id=" + AdManager.PACKAGE_NAME);
 		PreferenceManager.HasRatedUs = true;
 		PreferenceManager.incrementPlayerCoins(20);
 		gameObject.SetActive (false);

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TopBarScript : MonoBehaviour
+{
+    public GameObject btnBack;
+}

@@ -248,11 +248,11 @@ public class AdManager
         {
             try
             {
-                // The video load checks the same interstitial state that the interstitial load
-                // uses. While either ad is loading or loaded, the other is not requested.
-                if (MoPubManager.INTERSTITIAL_AD_STATE != MoPubManager.INTERSTITIAL_STATES.DONELOADING)
+                // The video unit has its own state, so a loading or loaded interstitial does not
+                // hold back the video request.
+                if (MoPubManager.VIDEO_AD_STATE != MoPubManager.INTERSTITIAL_STATES.DONELOADING)
                 {
-                    if (MoPubManager.INTERSTITIAL_AD_STATE != MoPubManager.INTERSTITIAL_STATES.ISLOADING)
+                    if (MoPubManager.VIDEO_AD_STATE != MoPubManager.INTERSTITIAL_STATES.ISLOADING)
                     {
                         MoPubAndroid.requestInterstitialAd(MP_VIDEO, string.Empty);
                     }
@@ -282,16 +282,14 @@ public class AdManager
             Debug.Log("Mopub video show");
             try
             {
-                if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.DONELOADING)
+                if (MoPubManager.VIDEO_AD_STATE == MoPubManager.INTERSTITIAL_STATES.DONELOADING)
                 {
                     Debug.Log("Mopub video is now Showing");
-                    // Shows the video unit whenever the shared state is DONELOADING, even if the
-                    // interstitial unit was the one that loaded.
                     MoPubAndroid.showInterstitialAd(MP_VIDEO);
                 }
                 else
                 {
-                    Debug.Log("Mopub video not loaded : " + MoPubManager.INTERSTITIAL_AD_STATE);
+                    Debug.Log("Mopub video not loaded : " + MoPubManager.VIDEO_AD_STATE);
                 }
             }
             catch

@@ -37,6 +37,7 @@ public class MoveHeli : MonoBehaviour
 		{
 			Constants.isComingFromGamePlay = false;
 			onComplete();
+			return;
 		}
 
 		int id = PreferenceManager.getSpawn();

@@ -29,8 +29,8 @@ public class AdTests : SceneTest
         Assert.DoesNotContain("MoPub request", log.ToString());
         MoPubManager.INTERSTITIAL_AD_STATE = MoPubManager.INTERSTITIAL_STATES.NOTLOADED;
         AdManager.RequestAdMobInterstitial();
-        AdManager.LoadMopubVideo();
-        Assert.DoesNotContain("MoPub request " + AdManager.MP_VIDEO, log.ToString());
+        AdManager.ShowMopubVideo();
+        Assert.Contains("Mopub video not loaded : NOTLOADED", log.ToString());
         AdManager.showInterstitial();
         Assert.Contains("MoPub show " + AdManager.MP_AllInterstitial, log.ToString());
         AdManager.LoadMopubVideo();

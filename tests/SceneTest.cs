@@ -22,6 +22,7 @@ public abstract class SceneTest
         PlayerPrefs.saved.Clear();
         Constants.promoString = string.Empty;
         MoPubManager.INTERSTITIAL_AD_STATE = MoPubManager.INTERSTITIAL_STATES.NOTLOADED;
+        MoPubManager.VIDEO_AD_STATE = MoPubManager.INTERSTITIAL_STATES.NOTLOADED;
         Social.signInAccepted = true;
         AdManager.DestroyAdmobBanner();
         Console.SetOut(log);

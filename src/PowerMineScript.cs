@@ -64,8 +64,7 @@ public class PowerMineScript : MonoBehaviour {
                 if(!minesStatus[i, mine]) {         //check if the mine isn't repeated
                     minesStatus[i, mine] = true;        //make the status of the mine true
                 
-                    // Degrees to radians.
-                    minesAngle = (angle * 0.017453292f);
+                    minesAngle = angle * Mathf.Deg2Rad;
                     mpX = centerPos.x + MINE_RADIUS * Mathf.Cos(minesAngle);
                     mpZ = centerPos.z + MINE_RADIUS * Mathf.Sin(minesAngle);
                 

@@ -20,7 +20,7 @@ public class PowerMineScript : MonoBehaviour {
 
     private int minePowerLevel;
     private int rows;
-    private float MINE_RADIUS = MINE_DEFAULT_RADIUS;
+    private float mineRadius = MINE_DEFAULT_RADIUS;
     /// <summary>
     /// A slot stays true until its mine is recycled, so a repeat deploy fills only the gaps.
     /// </summary>
@@ -55,7 +55,7 @@ public class PowerMineScript : MonoBehaviour {
         Vector3 centerPos = player.transform.position;
 
         float minesAngle = 0;
-        MINE_RADIUS = MINE_DEFAULT_RADIUS;
+        mineRadius = MINE_DEFAULT_RADIUS;
         float minesDamage = BASE_MINE_DAMAGE;
         
         //deploy mines
@@ -65,8 +65,8 @@ public class PowerMineScript : MonoBehaviour {
                     minesStatus[i, mine] = true;        //make the status of the mine true
                 
                     minesAngle = angle * Mathf.Deg2Rad;
-                    mpX = centerPos.x + MINE_RADIUS * Mathf.Cos(minesAngle);
-                    mpZ = centerPos.z + MINE_RADIUS * Mathf.Sin(minesAngle);
+                    mpX = centerPos.x + mineRadius * Mathf.Cos(minesAngle);
+                    mpZ = centerPos.z + mineRadius * Mathf.Sin(minesAngle);
                 
                     Vector3 pos = new Vector3(mpX, centerPos.y, mpZ);
 
@@ -83,7 +83,7 @@ public class PowerMineScript : MonoBehaviour {
             // The angle carries across rows, and the extra 12° staggers each ring against the
             // last.
             angle += (angleStep / 2); //half the angle step to create a spaiced grid
-            MINE_RADIUS += MINE_POS_STEP;
+            mineRadius += MINE_POS_STEP;
         }
     }
 

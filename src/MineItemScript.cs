@@ -57,6 +57,6 @@ public class MineItemScript : MonoBehaviour {
 		particles.emit = false;
 
 		// Recycle is the last step, after the event and stopping particles.
-		this.Recycle<MineItemScript>();
+		this.Recycle();
 	}
 }

@@ -61,7 +61,7 @@ public class MoveHeli : MonoBehaviour
 		transform.LookAt(ReachPoint.transform.position);
 		id++;
 		PreferenceManager.setSpawn(id);
-		LeanTween.move(this.gameObject, new Vector3(ReachPoint.gameObject.transform.position.x, ReachPoint.gameObject.transform.position.y, ReachPoint.gameObject.transform.position.z), startAnimTime).setOnComplete(HeliReached);
+		LeanTween.move(this.gameObject, ReachPoint.transform.position, startAnimTime).setOnComplete(HeliReached);
 
 	}
 

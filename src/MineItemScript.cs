@@ -31,7 +31,7 @@ public class MineItemScript : MonoBehaviour {
 		renderer.enabled = false;
 		collider.enabled = false;
 
-		// get() = true makes it emit particles
+		// start emitting particles
 		particles.emit = true;
 
 		recycleWait = 1.5f;
@@ -53,7 +53,7 @@ public class MineItemScript : MonoBehaviour {
         // Listeners get the cell only after the wait, so it stays occupied while particles play.
         if (OnMineRecycled != null) OnMineRecycled(row, col);
 
-		// get() = false to stop it from emitting particles
+		// stop emitting particles
 		particles.emit = false;
 
 		// Recycle is the last step, after the event and stopping particles.
